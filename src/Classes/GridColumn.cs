@@ -1,0 +1,11 @@
+using System;
+
+namespace JTemplateTest.Classes
+{
+    [Serializable]
+    public class GridColumn
+    {
+        public string ColumnName = "";
+        public string ColumnTitle = "";
+    }
+}
