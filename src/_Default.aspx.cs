@@ -14,7 +14,7 @@ namespace JTemplateTest
         {
             if (!IsPostBack)
             {
-                List<Customer> cus = new CustomerService().GetCustomers(12, 0, "FirstName", "Asc");
+                GridDataSet cus = new CustomerService().GetCustomers(12, 0, "FirstName", "Asc");
                 
                 jtemplate.DataSource = cus;
                 jtemplate.DataBind();
