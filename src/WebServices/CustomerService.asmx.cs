@@ -80,10 +80,10 @@ namespace JTemplateTest.WebServices
       string orderDirection = string.Equals(sortDirection, "desc", StringComparison.OrdinalIgnoreCase) || string.Equals(sortDirection, "descending", StringComparison.OrdinalIgnoreCase) ? "desc" : "asc";
 
       // Sorting must precede Skip/Take so pages cut the ordered sequence.
-      IQueryable<Customer> temp = CustomerTable.AsQueryable<Customer>().OrderBy(orderColumn + " " + orderDirection);
-      temp = temp.Skip(result.PageIndex * pageSize).Take(pageSize);
+      IQueryable<Customer> customers = CustomerTable.AsQueryable<Customer>().OrderBy(orderColumn + " " + orderDirection);
+      customers = customers.Skip(result.PageIndex * pageSize).Take(pageSize);
       List<GridRow> rows = new List<GridRow>();
-      foreach (Customer customer in temp)
+      foreach (Customer customer in customers)
       {
         rows.Add(new GridRow()
         {
