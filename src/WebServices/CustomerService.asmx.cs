@@ -56,7 +56,7 @@ namespace JTemplateTest.WebServices
 
       // Decimal division rounds up partial pages: 16 customers, pageSize 5 gives 4. A pageSize of
       // zero throws DivideByZeroException.
-      result.PageNumber = (int)Math.Ceiling((decimal)CustomerTable.Length / (decimal)pageSize);
+      result.PageNumber = (int)Math.Ceiling((decimal)CustomerTable.Length / pageSize);
       if (result.PageNumber > 0)
       {
         // An index past the end shows the last page: pageIndex 9 with 4 pages gives 3.
@@ -80,7 +80,7 @@ namespace JTemplateTest.WebServices
       string orderDirection = string.Equals(sortDirection, "desc", StringComparison.OrdinalIgnoreCase) || string.Equals(sortDirection, "descending", StringComparison.OrdinalIgnoreCase) ? "desc" : "asc";
 
       // Sorting must precede Skip/Take so pages cut the ordered sequence.
-      IQueryable<Customer> customers = CustomerTable.AsQueryable<Customer>().OrderBy(orderColumn + " " + orderDirection);
+      IQueryable<Customer> customers = CustomerTable.AsQueryable().OrderBy(orderColumn + " " + orderDirection);
       customers = customers.Skip(result.PageIndex * pageSize).Take(pageSize);
       List<GridRow> rows = new List<GridRow>();
       foreach (Customer customer in customers)
